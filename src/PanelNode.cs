@@ -175,7 +175,11 @@ namespace T28ConfigSoft
 		public int Fadingspeed
 		{
 			get { return fadingspeed; }
-			set { fadingspeed = value; }
+			set
+			{
+				fadingspeed = value;
+				xmlinfo.Attributes["fs"].Value = value.ToString();
+			}
 		}
 
 		public int Screensaverdelay

@@ -632,6 +632,11 @@ namespace T28ConfigSoft
                         this.height = Convert.ToInt32(value.Attributes["h"].Value);
                     else
                         this.height = 0;
+                    // As on the keypad key, the text Y defaults to half the height.
+                    if (value.Attributes["ty"] != null)
+                        this.ty = Convert.ToInt32(value.Attributes["ty"].Value);
+                    else
+                        this.ty = this.height / 2;
                     if (value.Attributes["fs"] != null)
                         this.fontsize = Convert.ToInt32(value.Attributes["fs"].Value);
                     else
@@ -699,6 +704,7 @@ namespace T28ConfigSoft
                     if (this.xmlinfo.Attributes["id"] == null)
                     {
                         this.xmlinfo.Attributes.Append(this.xmlinfo.OwnerDocument.CreateAttribute("id"));
+                        this.xmlinfo.Attributes["id"].Value = value.ToString();
                     }
                     if (Convert.ToInt32(this.xmlinfo.Attributes["id"].Value) != value)
                     {
@@ -806,10 +812,6 @@ namespace T28ConfigSoft
                 this.xmlinfo.Attributes["ps"].Value = value.ToString();
             }
         }
-        /// <summary>
-        /// This button class never loads ty from the element; the field only changes through this
-        /// setter.
-        /// </summary>
         public int TextYpos
         {
             get
@@ -1200,7 +1202,7 @@ namespace T28ConfigSoft
                     {
                         this.xmlinfo.Attributes.Append(this.xmlinfo.OwnerDocument.CreateAttribute("txt"));
                     }
-                    else if (this.xmlinfo.Attributes["txt"].Value != value)
+                    if (this.xmlinfo.Attributes["txt"].Value != value)
                     {
                         this.xmlinfo.Attributes["txt"].Value = value;
                     }
