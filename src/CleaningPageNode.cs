@@ -162,8 +162,8 @@ namespace T28ConfigSoft
             set
             {
                 this.pagebackgroundimage = value;
-                // This setter does not create the attribute; it assumes "image" already exists on
-                // the element.
+                if (this.xmlinfo.Attributes["image"] == null)
+                    this.xmlinfo.Attributes.Append(this.xmlinfo.OwnerDocument.CreateAttribute("image"));
                 this.xmlinfo.Attributes["image"].Value = value;
             }
             get

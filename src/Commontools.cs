@@ -40,10 +40,15 @@ namespace T28ConfigSoft
 			{
 				File.Copy(dialog.FileName, path, true);
 			}
-			// Copying the bitmap and disposing the original releases the file, as the key editor
-			// does when it loads an image.
+			// Copying the bitmap and disposing the original releases the file, and the image the
+			// box showed before is released, as the key editor does when it loads an image.
 			Bitmap bitmap = new Bitmap(path);
+			Image old = box.Image;
 			box.Image = new Bitmap(bitmap);
+			if (old != null)
+			{
+				old.Dispose();
+			}
 			bitmap.Dispose();
 			return name;
 		}

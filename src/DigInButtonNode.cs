@@ -226,9 +226,8 @@ namespace T28ConfigSoft
             set
             {
                 textsoff = value;
-                // Unlike PixelShift, this setter does not create the attribute. It throws if
-                // "txtsoff" was not in the XML, even though loading defaults it to an empty
-                // string.
+                if (Xmlinfo.Attributes["txtsoff"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("txtsoff"));
                 Xmlinfo.Attributes["txtsoff"].Value = value;
                 UpdateNodeText();
             }
@@ -243,7 +242,8 @@ namespace T28ConfigSoft
             set
             {
                 textson = value;
-                // The attribute must already exist, as with TextShortOff.
+                if (Xmlinfo.Attributes["txtson"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("txtson"));
                 Xmlinfo.Attributes["txtson"].Value = value;
             }
         }
@@ -257,6 +257,8 @@ namespace T28ConfigSoft
             set
             {
                 textloff = value;
+                if (Xmlinfo.Attributes["txtloff"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("txtloff"));
                 Xmlinfo.Attributes["txtloff"].Value = value;
             }
         }
@@ -270,6 +272,8 @@ namespace T28ConfigSoft
             set
             {
                 textlon = value;
+                if (Xmlinfo.Attributes["txtlon"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("txtlon"));
                 Xmlinfo.Attributes["txtlon"].Value = value;
             }
         }
@@ -283,8 +287,8 @@ namespace T28ConfigSoft
             set
             {
                 xpos = value;
-                // The position and size setters also require the attribute to exist, even though
-                // loading defaults it to 0 when missing.
+                if (Xmlinfo.Attributes["x"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("x"));
                 Xmlinfo.Attributes["x"].Value = value.ToString();
             }
         }
@@ -298,6 +302,8 @@ namespace T28ConfigSoft
             set
             {
                 ypos = value;
+                if (Xmlinfo.Attributes["y"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("y"));
                 Xmlinfo.Attributes["y"].Value = value.ToString();
             }
         }
@@ -311,6 +317,8 @@ namespace T28ConfigSoft
             set
             {
                 width = value;
+                if (Xmlinfo.Attributes["w"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("w"));
                 Xmlinfo.Attributes["w"].Value = value.ToString();
             }
         }
@@ -324,6 +332,8 @@ namespace T28ConfigSoft
             set
             {
                 height = value;
+                if (Xmlinfo.Attributes["h"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("h"));
                 Xmlinfo.Attributes["h"].Value = value.ToString();
             }
         }
@@ -385,8 +395,10 @@ namespace T28ConfigSoft
             {
                 textcoloroff = value;
                 // Only the RGB bytes are stored, in decimal. Example: opaque orange 0xFFFF8000 is
-                // written as 16744448. The attribute must already exist.
+                // written as 16744448.
                 uint intVal = (uint)(0x00FFFFFF & value.ToArgb());
+                if (Xmlinfo.Attributes["tcoff"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("tcoff"));
                 Xmlinfo.Attributes["tcoff"].Value = intVal.ToString();
             }
         }
@@ -401,6 +413,8 @@ namespace T28ConfigSoft
             {
                 textcoloron = value;
                 uint intVal = (uint)(0x00FFFFFF & value.ToArgb());
+                if (Xmlinfo.Attributes["tcon"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("tcon"));
                 Xmlinfo.Attributes["tcon"].Value = intVal.ToString();
             }
         }

@@ -17,8 +17,7 @@ namespace T28ConfigSoft
 	public class LabelNode : Crownwood.DotNetMagic.Controls.Node, IXmlDataNode
 	{
 		/// <summary>
-		/// Backing XML element; the geometry, size, colour and alignment setters assume their
-		/// attributes already exist on it.
+		/// Backing XML element; each setter writes its attribute into it, creating it when missing.
 		/// </summary>
 		private System.Xml.XmlNode xmlinfo;
 		private int id;
@@ -240,6 +239,10 @@ namespace T28ConfigSoft
 			set
 			{
 				this.xpos = value;
+				if(Xmlinfo.Attributes["x"] == null)
+				{
+					Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("x"));
+				}
 				Xmlinfo.Attributes["x"].Value = value.ToString();
 			}
 			get
@@ -252,6 +255,10 @@ namespace T28ConfigSoft
 			set
 			{
 				this.ypos = value;
+				if(Xmlinfo.Attributes["y"] == null)
+				{
+					Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("y"));
+				}
 				Xmlinfo.Attributes["y"].Value = value.ToString();
 			}
 			get
@@ -264,6 +271,10 @@ namespace T28ConfigSoft
 			set
 			{
 				this.width = value;
+				if(Xmlinfo.Attributes["w"] == null)
+				{
+					Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("w"));
+				}
 				Xmlinfo.Attributes["w"].Value = value.ToString();
 			}
 			get
@@ -276,6 +287,10 @@ namespace T28ConfigSoft
 			set
 			{
 				this.height = value;
+				if(Xmlinfo.Attributes["h"] == null)
+				{
+					Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("h"));
+				}
 				Xmlinfo.Attributes["h"].Value = value.ToString();
 			}
 			get
@@ -288,6 +303,10 @@ namespace T28ConfigSoft
 			set
 			{
 				this.fontsize = value;
+				if(Xmlinfo.Attributes["fs"] == null)
+				{
+					Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("fs"));
+				}
 				Xmlinfo.Attributes["fs"].Value = value.ToString();
 			}
 			get
@@ -303,6 +322,10 @@ namespace T28ConfigSoft
                 // Alpha is masked off before saving, so it is lost. For example, opaque red
                 // (0xFFFF0000) is stored as the decimal string "16711680".
                 uint colorvalue = (uint)(value.ToArgb() & 0x00ffffff);
+                if(Xmlinfo.Attributes["tc"] == null)
+                {
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("tc"));
+                }
                 Xmlinfo.Attributes["tc"].Value = colorvalue.ToString();
 			}
 			get
@@ -315,6 +338,10 @@ namespace T28ConfigSoft
 			set
 			{
 				this.textalign = value;
+				if(Xmlinfo.Attributes["ha"] == null)
+				{
+					Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("ha"));
+				}
 				Xmlinfo.Attributes["ha"].Value = value;
 			}
 			get

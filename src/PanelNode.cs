@@ -99,8 +99,8 @@ namespace T28ConfigSoft
 			set 
 			{
 				baseadr = value; 
-				// The "baseadr" attribute must already exist on the node; this setter only
-				// overwrites its value.
+				if (xmlinfo.Attributes["baseadr"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("baseadr"));
 				xmlinfo.Attributes["baseadr"].Value = value.ToString();
 			}
 		}
@@ -111,8 +111,6 @@ namespace T28ConfigSoft
 			set 
 			{
 				tempbaseadr = value; 
-				// Only this setter creates its attribute when it is missing, so it also works on a
-				// node that never had "tempadr".
 				if (xmlinfo.Attributes["tempadr"] == null)
 					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("tempadr"));
 				xmlinfo.Attributes["tempadr"].Value = value.ToString(); 
@@ -125,7 +123,8 @@ namespace T28ConfigSoft
 			set 
 			{
 				wakeupaddr = value;
-				// The "wka" attribute must already exist on the node.
+				if (xmlinfo.Attributes["wka"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("wka"));
 				xmlinfo.Attributes["wka"].Value = value.ToString();
 			}
 		}
@@ -135,6 +134,8 @@ namespace T28ConfigSoft
 			set 
 			{
 				wakeuptype = value;
+				if (xmlinfo.Attributes["wkt"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("wkt"));
 				xmlinfo.Attributes["wkt"].Value = value.ToString();
 			}
 		}
@@ -145,6 +146,8 @@ namespace T28ConfigSoft
 			set 
 			{ 
 				normalbrightness = value;
+				if (xmlinfo.Attributes["nbr"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("nbr"));
 				xmlinfo.Attributes["nbr"].Value = value.ToString();
 			}
 		}
@@ -155,6 +158,8 @@ namespace T28ConfigSoft
 			set 
 			{
 				lowbrightness = value;
+				if (xmlinfo.Attributes["lbr"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("lbr"));
 				xmlinfo.Attributes["lbr"].Value = value.ToString();
 			}
 		}
@@ -165,6 +170,8 @@ namespace T28ConfigSoft
 			set
 			{ 
 				silentTouch = value;
+				if (xmlinfo.Attributes["silent"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("silent"));
 				if (value)
 					xmlinfo.Attributes["silent"].Value = "1";
 				else
@@ -178,6 +185,8 @@ namespace T28ConfigSoft
 			set
 			{
 				fadingspeed = value;
+				if (xmlinfo.Attributes["fs"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("fs"));
 				xmlinfo.Attributes["fs"].Value = value.ToString();
 			}
 		}
@@ -187,6 +196,8 @@ namespace T28ConfigSoft
 			get { return screensaverdelay; }
 			set { 
 				screensaverdelay = value; 
+				if (xmlinfo.Attributes["ssd"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("ssd"));
 				xmlinfo.Attributes["ssd"].Value = value.ToString();}
 		}
 
@@ -195,6 +206,8 @@ namespace T28ConfigSoft
 			get { return dimdisplaytimeout; }
 			set { 
 				dimdisplaytimeout = value;
+				if (xmlinfo.Attributes["to"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("to"));
 				xmlinfo.Attributes["to"].Value = value.ToString();}
 		}
 
@@ -204,6 +217,8 @@ namespace T28ConfigSoft
 			set
 			{
 				languageid = value; 
+				if (xmlinfo.Attributes["lan"] == null)
+					xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("lan"));
 				xmlinfo.Attributes["lan"].Value = value.ToString();
 			}
 		}

@@ -50,8 +50,7 @@ namespace T28ConfigSoft
                         ID = Convert.ToInt32(value.Attributes["id"].Value);
                     else
                         ID = -1;
-                    // Position and size default to 0 when their attributes are missing, but their
-                    // setters do not create the attributes.
+                    // Position and size default to 0 when their attributes are missing.
                     if (value.Attributes["x"] != null)
                         xpos = Convert.ToInt32(value.Attributes["x"].Value);
                     else
@@ -124,8 +123,8 @@ namespace T28ConfigSoft
             set
             {
                 xpos = value;
-                // Throws if the "x" attribute was not in the XML, because this setter does not
-                // create it.
+                if (Xmlinfo.Attributes["x"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("x"));
                 Xmlinfo.Attributes["x"].Value = value.ToString();
             }
         }
@@ -139,6 +138,8 @@ namespace T28ConfigSoft
             set
             {
                 ypos = value;
+                if (Xmlinfo.Attributes["y"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("y"));
                 Xmlinfo.Attributes["y"].Value = value.ToString();
             }
         }
@@ -152,6 +153,8 @@ namespace T28ConfigSoft
             set
             {
                 width = value;
+                if (Xmlinfo.Attributes["w"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("w"));
                 Xmlinfo.Attributes["w"].Value = value.ToString();
             }
         }
@@ -165,6 +168,8 @@ namespace T28ConfigSoft
             set
             {
                 height = value;
+                if (Xmlinfo.Attributes["h"] == null)
+                    Xmlinfo.Attributes.Append(Xmlinfo.OwnerDocument.CreateAttribute("h"));
                 Xmlinfo.Attributes["h"].Value = value.ToString();
             }
         }

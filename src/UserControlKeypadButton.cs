@@ -561,7 +561,12 @@ namespace T28ConfigSoft
 						// Copying the bitmap and disposing the original releases the file handle
 						// that GDI+ keeps open for a Bitmap loaded from a path.
 						Bitmap bitmap = new Bitmap(path);
+						Image old = this.pictureBoximgup.Image;
 						this.pictureBoximgup.Image = new Bitmap(bitmap);
+						if (old != null)
+						{
+							old.Dispose();
+						}
 						bitmap.Dispose();
 					}
 				}
@@ -572,7 +577,12 @@ namespace T28ConfigSoft
 					if (File.Exists(path2))
 					{
 						Bitmap bitmap2 = new Bitmap(path2);
+						Image old2 = this.pictureBoximgdown.Image;
 						this.pictureBoximgdown.Image = new Bitmap(bitmap2);
+						if (old2 != null)
+						{
+							old2.Dispose();
+						}
 						bitmap2.Dispose();
 					}
 				}

@@ -238,10 +238,6 @@ namespace T28ConfigSoft
             }
         }
 
-        /// <summary>
-        /// Unlike the setters that create their attribute, this one expects x to be present on the
-        /// element already. The same holds for y, w, h, tty, tx, tha, sha, symx and symy below.
-        /// </summary>
         public int XPos
         {
             get
@@ -251,6 +247,10 @@ namespace T28ConfigSoft
             set
             {
                 this.xpos = value;
+                if (this.Xmlinfo.Attributes["x"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("x"));
+                }
                 this.Xmlinfo.Attributes["x"].Value = value.ToString();
             }
         }
@@ -263,6 +263,10 @@ namespace T28ConfigSoft
             set
             {
                 this.ypos = value;
+                if (this.Xmlinfo.Attributes["y"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("y"));
+                }
                 this.Xmlinfo.Attributes["y"].Value = value.ToString();
             }
         }
@@ -275,6 +279,10 @@ namespace T28ConfigSoft
             set
             {
                 this.width = value;
+                if (this.Xmlinfo.Attributes["w"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("w"));
+                }
                 this.Xmlinfo.Attributes["w"].Value = value.ToString();
             }
         }
@@ -287,6 +295,10 @@ namespace T28ConfigSoft
             set
             {
                 this.height = value;
+                if (this.Xmlinfo.Attributes["h"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("h"));
+                }
                 this.Xmlinfo.Attributes["h"].Value = value.ToString();
             }
         }
@@ -299,6 +311,10 @@ namespace T28ConfigSoft
             set
             {
                 this.tty = value;
+                if (this.Xmlinfo.Attributes["tty"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("tty"));
+                }
                 this.Xmlinfo.Attributes["tty"].Value = value.ToString();
             }
         }
@@ -311,6 +327,10 @@ namespace T28ConfigSoft
             set
             {
                 this.sty = value;
+                if (this.Xmlinfo.Attributes["sty"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("sty"));
+                }
                 this.Xmlinfo.Attributes["sty"].Value = value.ToString();
             }
         }
@@ -339,6 +359,10 @@ namespace T28ConfigSoft
             set
             {
                 this.tx = value;
+                if (this.Xmlinfo.Attributes["tx"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("tx"));
+                }
                 this.Xmlinfo.Attributes["tx"].Value = value.ToString();
             }
         }
@@ -431,6 +455,10 @@ namespace T28ConfigSoft
             set
             {
                 this.temptextalign = value;
+                if (this.Xmlinfo.Attributes["tha"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("tha"));
+                }
                 this.Xmlinfo.Attributes["tha"].Value = value;
             }
         }
@@ -443,6 +471,10 @@ namespace T28ConfigSoft
             set
             {
                 this.setptextalign = value;
+                if (this.Xmlinfo.Attributes["sha"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("sha"));
+                }
                 this.Xmlinfo.Attributes["sha"].Value = value;
             }
         }
@@ -552,6 +584,10 @@ namespace T28ConfigSoft
             set
             {
                 this.symbolx = value;
+                if (this.Xmlinfo.Attributes["symx"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("symx"));
+                }
                 this.Xmlinfo.Attributes["symx"].Value = value.ToString();
             }
         }
@@ -564,6 +600,10 @@ namespace T28ConfigSoft
             set
             {
                 this.symboly = value;
+                if (this.Xmlinfo.Attributes["symy"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("symy"));
+                }
                 this.Xmlinfo.Attributes["symy"].Value = value.ToString();
             }
         }
@@ -854,6 +894,10 @@ namespace T28ConfigSoft
             set
             {
                 this.xpos = value;
+                if (this.Xmlinfo.Attributes["x"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("x"));
+                }
                 this.Xmlinfo.Attributes["x"].Value = value.ToString();
             }
         }
@@ -866,6 +910,10 @@ namespace T28ConfigSoft
             set
             {
                 this.ypos = value;
+                if (this.Xmlinfo.Attributes["y"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("y"));
+                }
                 this.Xmlinfo.Attributes["y"].Value = value.ToString();
             }
         }
@@ -878,6 +926,10 @@ namespace T28ConfigSoft
             set
             {
                 this.width = value;
+                if (this.Xmlinfo.Attributes["w"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("w"));
+                }
                 this.Xmlinfo.Attributes["w"].Value = value.ToString();
             }
         }
@@ -890,6 +942,10 @@ namespace T28ConfigSoft
             set
             {
                 this.height = value;
+                if (this.Xmlinfo.Attributes["h"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("h"));
+                }
                 this.Xmlinfo.Attributes["h"].Value = value.ToString();
             }
         }
@@ -1255,6 +1311,10 @@ namespace T28ConfigSoft
             set
             {
                 this.xpos = value;
+                if (this.Xmlinfo.Attributes["x"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("x"));
+                }
                 this.Xmlinfo.Attributes["x"].Value = value.ToString();
             }
         }
@@ -1267,6 +1327,10 @@ namespace T28ConfigSoft
             set
             {
                 this.ypos = value;
+                if (this.Xmlinfo.Attributes["y"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("y"));
+                }
                 this.Xmlinfo.Attributes["y"].Value = value.ToString();
             }
         }
@@ -1279,6 +1343,10 @@ namespace T28ConfigSoft
             set
             {
                 this.width = value;
+                if (this.Xmlinfo.Attributes["w"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("w"));
+                }
                 this.Xmlinfo.Attributes["w"].Value = value.ToString();
             }
         }
@@ -1291,6 +1359,10 @@ namespace T28ConfigSoft
             set
             {
                 this.height = value;
+                if (this.Xmlinfo.Attributes["h"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("h"));
+                }
                 this.Xmlinfo.Attributes["h"].Value = value.ToString();
             }
         }
@@ -1303,8 +1375,10 @@ namespace T28ConfigSoft
             set
             {
                 this.fontsize = value;
-                // This setter and TextColor expect fs and tc to already exist on the element; they
-                // do not create them.
+                if (this.Xmlinfo.Attributes["fs"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("fs"));
+                }
                 this.Xmlinfo.Attributes["fs"].Value = value.ToString();
             }
         }
@@ -1320,6 +1394,10 @@ namespace T28ConfigSoft
                 // The colour is stored as 24-bit decimal with alpha removed, the same as on the
                 // other nodes.
                 UInt32 c = (UInt32)(0xFFFFFF & value.ToArgb());
+                if (this.Xmlinfo.Attributes["tc"] == null)
+                {
+                    this.Xmlinfo.Attributes.Append(this.Xmlinfo.OwnerDocument.CreateAttribute("tc"));
+                }
                 this.Xmlinfo.Attributes["tc"].Value = c.ToString();
             }
         }

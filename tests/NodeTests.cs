@@ -130,6 +130,122 @@ namespace T28ConfigSoft.Tests
             panel.Fadingspeed = 5;
             Assert.Equal("4", panel.Xmlinfo.Attributes["tempadr"].Value);
             Assert.Equal("5", panel.Xmlinfo.Attributes["fs"].Value);
+
+            panel.Baseadr = 1;
+            panel.Wakeupaddr = 2;
+            panel.Wakeuptype = 3;
+            panel.Normalbrightness = 20;
+            panel.Lowbrightness = 6;
+            panel.SilentTouch = true;
+            panel.Screensaverdelay = 40;
+            panel.Dimdisplaytimeout = 50;
+            panel.Languageid = 2;
+            panel.Xmlinfo = panel.Xmlinfo;
+            Assert.Equal(new object[] { 1, 2, 3, 20, 6, true, 40, 50, 2 },
+                new object[] { panel.Baseadr, panel.Wakeupaddr, panel.Wakeuptype, panel.Normalbrightness,
+                    panel.Lowbrightness, panel.SilentTouch, panel.Screensaverdelay, panel.Dimdisplaytimeout,
+                    panel.Languageid });
+        }
+
+        [Fact]
+        public void PagesStoreABackgroundImageTheElementLacks()
+        {
+            IScreenPage[] pages = { new NormalPageNode(), new KeypadPageNode(), new CleaningPageNode(),
+                new ScreenSaverPageNode(), new TemperaturePageNode() };
+            foreach (IScreenPage page in pages)
+            {
+                page.Xmlinfo = Element("<page />");
+                Assert.Equal("", page.PageBackgroundImage);
+                page.PageBackgroundImage = "bg.png";
+                Assert.Equal("bg.png", page.Xmlinfo.Attributes["image"].Value);
+            }
+        }
+
+        [Fact]
+        public void ElementSettersCreateTheAttributesTheElementLacks()
+        {
+            Color orange = Color.FromArgb(255, 255, 128, 0);
+            Color blue = Color.FromArgb(255, 0, 0, 255);
+
+            DiginButtonNode digin = new DiginButtonNode();
+            digin.Xmlinfo = Element("<digin adr=\"3\" />");
+            digin.TextShortOff = "a";
+            digin.TextShortOn = "b";
+            digin.TextLongOff = "c";
+            digin.TextLongOn = "d";
+            digin.XPos = 1;
+            digin.YPos = 2;
+            digin.Width = 3;
+            digin.Height = 4;
+            digin.TextColorOff = orange;
+            digin.TextColorOn = blue;
+            digin.Xmlinfo = digin.Xmlinfo;
+            Assert.Equal(new object[] { "a", "b", "c", "d", 1, 2, 3, 4, orange, blue },
+                new object[] { digin.TextShortOff, digin.TextShortOn, digin.TextLongOff, digin.TextLongOn,
+                    digin.XPos, digin.YPos, digin.Width, digin.Height, digin.TextColorOff, digin.TextColorOn });
+
+            LabelNode label = new LabelNode();
+            label.Xmlinfo = Element("<textlabel />");
+            label.XPos = 1;
+            label.YPos = 2;
+            label.Width = 3;
+            label.Height = 4;
+            label.Fontsize = 5;
+            label.TextColor = orange;
+            label.Textalign = "l";
+            label.Xmlinfo = label.Xmlinfo;
+            Assert.Equal(new object[] { 1, 2, 3, 4, 5, orange, "l" },
+                new object[] { label.XPos, label.YPos, label.Width, label.Height, label.Fontsize, label.TextColor,
+                    label.Textalign });
+
+            StatusImageNode image = new StatusImageNode();
+            image.Xmlinfo = Element("<controlimg />");
+            image.XPos = 1;
+            image.YPos = 2;
+            image.Width = 3;
+            image.Height = 4;
+            image.Xmlinfo = image.Xmlinfo;
+            Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { image.XPos, image.YPos, image.Width, image.Height });
+
+            TempShortcutNode temp = new TempShortcutNode();
+            temp.Xmlinfo = Element("<temp />");
+            temp.XPos = 1;
+            temp.YPos = 2;
+            temp.Width = 3;
+            temp.Height = 4;
+            temp.TempTextYpos = 5;
+            temp.SetpointTextYpos = 6;
+            temp.TempTextXpos = 7;
+            temp.TempTextalign = "l";
+            temp.SetpTextalign = "r";
+            temp.SymbolXpos = 8;
+            temp.SymbolYpos = 9;
+            temp.Xmlinfo = temp.Xmlinfo;
+            Assert.Equal(new object[] { 1, 2, 3, 4, 5, 6, 7, "l", "r", 8, 9 },
+                new object[] { temp.XPos, temp.YPos, temp.Width, temp.Height, temp.TempTextYpos,
+                    temp.SetpointTextYpos, temp.TempTextXpos, temp.TempTextalign, temp.SetpTextalign,
+                    temp.SymbolXpos, temp.SymbolYpos });
+
+            GuiButtonNode button = new GuiButtonNode();
+            button.Xmlinfo = Element("<guibutton />");
+            button.XPos = 1;
+            button.YPos = 2;
+            button.Width = 3;
+            button.Height = 4;
+            button.Xmlinfo = button.Xmlinfo;
+            Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { button.XPos, button.YPos, button.Width, button.Height });
+
+            KeypadButtonNode key = new KeypadButtonNode();
+            key.Xmlinfo = Element("<key />");
+            key.XPos = 1;
+            key.YPos = 2;
+            key.Width = 3;
+            key.Height = 4;
+            key.Fontsize = 5;
+            key.TextColor = orange;
+            key.Xmlinfo = key.Xmlinfo;
+            Assert.Equal(new object[] { 1, 2, 3, 4, 5, orange },
+                new object[] { key.XPos, key.YPos, key.Width, key.Height, key.Fontsize, key.TextColor });
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace T28ConfigSoft.Tests
             "<panel baseadr=\"1\">" +
             "<normalpage id=\"1\"><textlabel txt=\"Hello\" /><guibutton id=\"0\" />" +
             "<digin adr=\"3\" txtsoff=\"Start\" /><unknown /></normalpage>" +
-            "<keypadpage id=\"2\"><key id=\"1\" txt=\"A\" code=\"0x41\" x=\"10\" y=\"20\" w=\"50\" h=\"40\" fs=\"14\" tc=\"0\" ha=\"c\" /></keypadpage>" +
+            "<keypadpage id=\"2\"><key id=\"1\" txt=\"A\" code=\"0x41\" y=\"20\" w=\"50\" h=\"40\" fs=\"14\" tc=\"0\" ha=\"c\" /></keypadpage>" +
             "<cleaningpage /><screensaverpage id=\"4\" />" +
             "<temperaturepage id=\"5\"><temp zoneadr=\"1\" /><controlimg id=\"0\" /></temperaturepage>" +
             "<otherpage />" +
