@@ -18,6 +18,7 @@ namespace T28ConfigSoft
 	{
 		/// <summary>
 		/// Backing XML element; each setter writes its attribute into it, creating it when missing.
+		/// Font alone removes "fnt" when given an empty name.
 		/// </summary>
 		private System.Xml.XmlNode xmlinfo;
 		private int id;
