@@ -21,7 +21,7 @@ namespace T28ConfigSoft
 
 		private TextBox textBoxbuttontext;
 
-		private ComboBox comboBoxfextfont;
+		private ComboBox comboBoxtextfont;
 
 		private ComboBox comboBoxtextalign;
 
@@ -103,8 +103,8 @@ namespace T28ConfigSoft
 		}
 
 		/// <summary>
-		/// Each Maximum or Minimum is built from an int[4] of decimal bits with only the low word
-		/// set, so array[0] = 230 gives a limit of 230.
+		/// Each Maximum or Minimum is built from the four int parts of a decimal with only the low
+		/// part set, so { 230, 0, 0, 0 } gives a limit of 230.
 		/// </summary>
 		private void InitializeComponent()
 		{
@@ -116,7 +116,7 @@ namespace T28ConfigSoft
 			this.label4 = new Label();
 			this.textBoxbuttontext = new TextBox();
 			this.textBoxkeycode = new TextBox();
-			this.comboBoxfextfont = new ComboBox();
+			this.comboBoxtextfont = new ComboBox();
 			this.comboBoxtextalign = new ComboBox();
 			this.numericUpDownfontsize = new NumericUpDown();
 			this.label5 = new Label();
@@ -159,12 +159,9 @@ namespace T28ConfigSoft
 			this.tabPage4.SuspendLayout();
 			((ISupportInitialize)this.pictureBox1).BeginInit();
 			((ISupportInitialize)this.pictureBox2).BeginInit();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.numericUpDownypos.Location = new Point(143, 64);
-			NumericUpDown numericUpDown = this.numericUpDownypos;
-			int[] array = new int[4];
-			array[0] = 230;
-			numericUpDown.Maximum = new decimal(array);
+			this.numericUpDownypos.Maximum = new decimal(new int[] { 230, 0, 0, 0 });
 			this.numericUpDownypos.Name = "numericUpDownypos";
 			this.numericUpDownypos.Size = new Size(58, 20);
 			this.numericUpDownypos.TabIndex = 4;
@@ -176,10 +173,7 @@ namespace T28ConfigSoft
 			this.label2.TabIndex = 3;
 			this.label2.Text = "Y position";
 			this.numericUpDownxpos.Location = new Point(65, 117);
-			NumericUpDown numericUpDown2 = this.numericUpDownxpos;
-			int[] array2 = new int[4];
-			array2[0] = 300;
-			numericUpDown2.Maximum = new decimal(array2);
+			this.numericUpDownxpos.Maximum = new decimal(new int[] { 300, 0, 0, 0 });
 			this.numericUpDownxpos.Name = "numericUpDownxpos";
 			this.numericUpDownxpos.Size = new Size(58, 20);
 			this.numericUpDownxpos.TabIndex = 5;
@@ -212,21 +206,21 @@ namespace T28ConfigSoft
 			this.textBoxkeycode.Size = new Size(53, 20);
 			this.textBoxkeycode.TabIndex = 6;
 			this.textBoxkeycode.TextChanged += new EventHandler(this.textBoxkeycode_TextChanged);
-			this.comboBoxfextfont.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboBoxfextfont.FormattingEnabled = true;
-			this.comboBoxfextfont.Items.AddRange(new object[2]
+			this.comboBoxtextfont.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBoxtextfont.FormattingEnabled = true;
+			this.comboBoxtextfont.Items.AddRange(new object[]
 			{
 				"VERA",
 				"ARIAL"
 			});
-			this.comboBoxfextfont.Location = new Point(97, 103);
-			this.comboBoxfextfont.Name = "comboBoxfextfont";
-			this.comboBoxfextfont.Size = new Size(106, 21);
-			this.comboBoxfextfont.TabIndex = 11;
-			this.comboBoxfextfont.SelectedIndexChanged += new EventHandler(this.comboBoxfextfont_SelectedIndexChanged);
+			this.comboBoxtextfont.Location = new Point(97, 103);
+			this.comboBoxtextfont.Name = "comboBoxtextfont";
+			this.comboBoxtextfont.Size = new Size(106, 21);
+			this.comboBoxtextfont.TabIndex = 11;
+			this.comboBoxtextfont.SelectedIndexChanged += new EventHandler(this.comboBoxtextfont_SelectedIndexChanged);
 			this.comboBoxtextalign.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.comboBoxtextalign.FormattingEnabled = true;
-			this.comboBoxtextalign.Items.AddRange(new object[3]
+			this.comboBoxtextalign.Items.AddRange(new object[]
 			{
 				"LEFT",
 				"RIGHT",
@@ -238,17 +232,11 @@ namespace T28ConfigSoft
 			this.comboBoxtextalign.TabIndex = 12;
 			this.comboBoxtextalign.SelectedIndexChanged += new EventHandler(this.comboBoxtextalign_SelectedIndexChanged);
 			this.numericUpDownfontsize.Location = new Point(145, 148);
-			NumericUpDown numericUpDown3 = this.numericUpDownfontsize;
-			int[] array3 = new int[4];
-			array3[0] = 8;
-			numericUpDown3.Minimum = new decimal(array3);
+			this.numericUpDownfontsize.Minimum = new decimal(new int[] { 8, 0, 0, 0 });
 			this.numericUpDownfontsize.Name = "numericUpDownfontsize";
 			this.numericUpDownfontsize.Size = new Size(58, 20);
 			this.numericUpDownfontsize.TabIndex = 10;
-			NumericUpDown numericUpDown4 = this.numericUpDownfontsize;
-			int[] array4 = new int[4];
-			array4[0] = 10;
-			numericUpDown4.Value = new decimal(array4);
+			this.numericUpDownfontsize.Value = new decimal(new int[] { 10, 0, 0, 0 });
 			this.numericUpDownfontsize.ValueChanged += new EventHandler(this.numericUpDownfontsize_ValueChanged);
 			this.label5.AutoSize = true;
 			this.label5.Location = new Point(25, 150);
@@ -275,10 +263,7 @@ namespace T28ConfigSoft
 			this.label8.TabIndex = 2;
 			this.label8.Text = "Width";
 			this.numericUpDownwidth.Location = new Point(82, 288);
-			NumericUpDown numericUpDown5 = this.numericUpDownwidth;
-			int[] array5 = new int[4];
-			array5[0] = 300;
-			numericUpDown5.Maximum = new decimal(array5);
+			this.numericUpDownwidth.Maximum = new decimal(new int[] { 300, 0, 0, 0 });
 			this.numericUpDownwidth.Name = "numericUpDownwidth";
 			this.numericUpDownwidth.Size = new Size(58, 20);
 			this.numericUpDownwidth.TabIndex = 5;
@@ -290,10 +275,7 @@ namespace T28ConfigSoft
 			this.label9.TabIndex = 3;
 			this.label9.Text = "Height";
 			this.numericUpDownheight.Location = new Point(143, 239);
-			NumericUpDown numericUpDown6 = this.numericUpDownheight;
-			int[] array6 = new int[4];
-			array6[0] = 230;
-			numericUpDown6.Maximum = new decimal(array6);
+			this.numericUpDownheight.Maximum = new decimal(new int[] { 230, 0, 0, 0 });
 			this.numericUpDownheight.Name = "numericUpDownheight";
 			this.numericUpDownheight.Size = new Size(58, 20);
 			this.numericUpDownheight.TabIndex = 4;
@@ -399,7 +381,7 @@ namespace T28ConfigSoft
 			this.tabPage3.Controls.Add(this.label6);
 			this.tabPage3.Controls.Add(this.buttonselectcolor);
 			this.tabPage3.Controls.Add(this.label7);
-			this.tabPage3.Controls.Add(this.comboBoxfextfont);
+			this.tabPage3.Controls.Add(this.comboBoxtextfont);
 			this.tabPage3.Controls.Add(this.label5);
 			this.tabPage3.Controls.Add(this.paneltextcolor);
 			this.tabPage3.Controls.Add(this.numericUpDownfontsize);
@@ -444,13 +426,13 @@ namespace T28ConfigSoft
 			this.label14.Size = new Size(70, 13);
 			this.label14.TabIndex = 9;
 			this.label14.Text = "X,Y Position :";
-			base.AutoScaleDimensions = new SizeF(6f, 13f);
-			base.AutoScaleMode = AutoScaleMode.Font;
+			this.AutoScaleDimensions = new SizeF(6f, 13f);
+			this.AutoScaleMode = AutoScaleMode.Font;
 			this.AutoSize = true;
-			base.Controls.Add(this.tabControl1);
-			base.Name = "UserControlKeypadButton";
-			base.Size = new Size(560, 497);
-			base.Load += new EventHandler(this.UserControlKeypadButton_Load);
+			this.Controls.Add(this.tabControl1);
+			this.Name = "UserControlKeypadButton";
+			this.Size = new Size(560, 497);
+			this.Load += new EventHandler(this.UserControlKeypadButton_Load);
 			this.numericUpDownypos.EndInit();
 			this.numericUpDownxpos.EndInit();
 			this.numericUpDownfontsize.EndInit();
@@ -469,13 +451,13 @@ namespace T28ConfigSoft
 			this.tabPage4.PerformLayout();
 			((ISupportInitialize)this.pictureBox1).EndInit();
 			((ISupportInitialize)this.pictureBox2).EndInit();
-			base.ResumeLayout(false);
+			this.ResumeLayout(false);
 		}
 
 		public UserControlKeypadButton()
 		{
 			this.InitializeComponent();
-			base.Dock = DockStyle.Fill;
+			this.Dock = DockStyle.Fill;
 		}
 
 		private void UserControlKeypadButton_Load(object sender, EventArgs e)
@@ -504,51 +486,32 @@ namespace T28ConfigSoft
 				this.numericUpDownwidth.Value = value.Width;
 				this.numericUpDownheight.Value = value.Height;
 				this.numericUpDownfontsize.Value = value.Fontsize;
-				string textalign;
 				// Maps "l", "r" and "c" to the LEFT, RIGHT and CENTER combo entries. Null or any
 				// other code leaves the previous selection in place.
-				if ((textalign = value.Textalign) != null)
+				switch (value.Textalign)
 				{
-					if (!(textalign == "c"))
-					{
-						if (!(textalign == "l"))
-						{
-							if (textalign == "r")
-							{
-								this.comboBoxtextalign.SelectedIndex = 1;
-							}
-						}
-						else
-						{
-							this.comboBoxtextalign.SelectedIndex = 0;
-						}
-					}
-					else
-					{
-						this.comboBoxtextalign.SelectedIndex = 2;
-					}
+				case "l":
+					this.comboBoxtextalign.SelectedIndex = 0;
+					break;
+				case "r":
+					this.comboBoxtextalign.SelectedIndex = 1;
+					break;
+				case "c":
+					this.comboBoxtextalign.SelectedIndex = 2;
+					break;
 				}
 				this.paneltextcolor.BackColor = value.TextColor;
-				string text;
 				// An empty font name shows as VERA. Null or an unknown name keeps the previous
 				// selection.
-				if ((text = value.Font) != null)
+				switch (value.Font)
 				{
-					if (!(text == "vera"))
-					{
-						if (text == "arial")
-						{
-							this.comboBoxfextfont.SelectedIndex = 1;
-						}
-						else if (text == "")
-						{
-							this.comboBoxfextfont.SelectedIndex = 0;
-						}
-					}
-					else
-					{
-						this.comboBoxfextfont.SelectedIndex = 0;
-					}
+				case "vera":
+				case "":
+					this.comboBoxtextfont.SelectedIndex = 0;
+					break;
+				case "arial":
+					this.comboBoxtextfont.SelectedIndex = 1;
+					break;
 				}
 				if (!string.IsNullOrEmpty(this.keypadbuttonnode.Imageup))
 				{
@@ -572,18 +535,18 @@ namespace T28ConfigSoft
 				}
 				if (!string.IsNullOrEmpty(this.keypadbuttonnode.Imagedown))
 				{
-					string path2 = Path.Combine(Program.CurrentProjectPath, "img");
-					path2 = Path.Combine(path2, this.keypadbuttonnode.Imagedown);
-					if (File.Exists(path2))
+					string path = Path.Combine(Program.CurrentProjectPath, "img");
+					path = Path.Combine(path, this.keypadbuttonnode.Imagedown);
+					if (File.Exists(path))
 					{
-						Bitmap bitmap2 = new Bitmap(path2);
-						Image old2 = this.pictureBoximgdown.Image;
-						this.pictureBoximgdown.Image = new Bitmap(bitmap2);
-						if (old2 != null)
+						Bitmap bitmap = new Bitmap(path);
+						Image old = this.pictureBoximgdown.Image;
+						this.pictureBoximgdown.Image = new Bitmap(bitmap);
+						if (old != null)
 						{
-							old2.Dispose();
+							old.Dispose();
 						}
-						bitmap2.Dispose();
+						bitmap.Dispose();
 					}
 				}
 			}
@@ -645,11 +608,11 @@ namespace T28ConfigSoft
 			}
 		}
 
-		private void comboBoxfextfont_SelectedIndexChanged(object sender, EventArgs e)
+		private void comboBoxtextfont_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (this.initdone)
 			{
-				switch (this.comboBoxfextfont.SelectedIndex)
+				switch (this.comboBoxtextfont.SelectedIndex)
 				{
 				case 0:
 					this.KeypadButtonnode.Font = "vera";
@@ -693,20 +656,20 @@ namespace T28ConfigSoft
 
 		private void buttonselectimageup_Click(object sender, EventArgs e)
 		{
-			string text = Commontools.SelectImage(this.pictureBoximgup, "Select the Up image (key not pressed)", base.Parent);
+			string filename = Commontools.SelectImage(this.pictureBoximgup, "Select the Up image (key not pressed)", this.Parent);
 			// A null result leaves the node's image name unchanged.
-			if (text != null)
+			if (filename != null)
 			{
-				this.KeypadButtonnode.Imageup = text;
+				this.KeypadButtonnode.Imageup = filename;
 			}
 		}
 
 		private void buttonselectimagedown_Click(object sender, EventArgs e)
 		{
-			string text = Commontools.SelectImage(this.pictureBoximgdown, "Select the Down image (key pressed)", base.Parent);
-			if (text != null)
+			string filename = Commontools.SelectImage(this.pictureBoximgdown, "Select the Down image (key pressed)", this.Parent);
+			if (filename != null)
 			{
-				this.KeypadButtonnode.Imagedown = text;
+				this.KeypadButtonnode.Imagedown = filename;
 			}
 		}
 	}
