@@ -21,12 +21,8 @@ namespace T28ConfigSoft
 		/// </summary>
 		private System.Xml.XmlNode xmlinfo;
         private int id;
-        /// <summary>
-        /// Backing fields for the HideIfOK and HideIfFail properties; the names differ only in
-        /// case.
-        /// </summary>
-        private bool HideIfoK;
-        private bool HideIffail;
+        private bool hideifok;
+        private bool hideiffail;
         private bool browsable;
         private string pagebackgroundimage;
 
@@ -59,13 +55,13 @@ namespace T28ConfigSoft
                     if (xmlinfo.Attributes["hideifok"] != null)
                     {
                         if (xmlinfo.Attributes["hideifok"].Value == "1")
-                            this.HideIfoK = true;
+                            this.hideifok = true;
                         else
-                            this.HideIfoK = false;
+                            this.hideifok = false;
                     }
                     else
                     {
-                        this.HideIfoK = false;
+                        this.hideifok = false;
                     }
                     // Loading goes through the property setter, so a value other than "1" removes
                     // the attribute from the XML.
@@ -178,7 +174,7 @@ namespace T28ConfigSoft
         {
             set
             {
-                this.HideIfoK = value;
+                this.hideifok = value;
                 // Only true is stored, as "1"; false removes the attribute, so absent means false.
                 if (value == true)
                 {
@@ -194,7 +190,7 @@ namespace T28ConfigSoft
             }
             get
             {
-                return this.HideIfoK;
+                return this.hideifok;
             }
 
         }
@@ -202,7 +198,7 @@ namespace T28ConfigSoft
 		{
 			set
 			{
-				this.HideIffail = value;
+				this.hideiffail = value;
 				// Same rule as HideIfOK: "1" when true, no attribute when false.
 				if(value == true)
 				{
@@ -218,7 +214,7 @@ namespace T28ConfigSoft
 			 }
 			 get
 			 {
-				 return this.HideIffail;
+				 return this.hideiffail;
 			 }
 		}
         public bool Browsable
