@@ -40,13 +40,13 @@ namespace T28ConfigSoft
         #region constructor
 
 	    /// <summary>
-	    /// Image index 10 is used for both the normal and the selected state, so the icon does not
+	    /// The button icon is used for both the normal and the selected state, so the icon does not
 	    /// change when the entry is selected.
 	    /// </summary>
 	    public DiginButtonNode() : base()
 	    {
             Text = "digital in";
-            SelectedImageIndex = ImageIndex = 10;
+            SelectedImageIndex = ImageIndex = (int)ResourceTreeViewImages.BUTTON;
 	    }
         #endregion Constructors
 
@@ -187,8 +187,8 @@ namespace T28ConfigSoft
                 if (xmlinfo.Attributes["adr"] == null)
                     xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("adr"));
                 // The attribute is rewritten only when its parsed value differs. A newly created
-                // attribute has an empty value, which Convert.ToInt32 turns into 0, so an address
-                // of 0 leaves it empty.
+                // attribute has an empty value, on which Convert.ToInt32 throws; loading requires
+                // adr, so the element always has it.
                 if (Convert.ToInt32(xmlinfo.Attributes["adr"].Value) != value)
                     xmlinfo.Attributes["adr"].Value = value.ToString();
                 UpdateNodeText();

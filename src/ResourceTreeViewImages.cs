@@ -1,8 +1,8 @@
 namespace T28ConfigSoft
 {
     /// <summary>
-    /// Tree icon indices of the button nodes. The other nodes use literal indices: 0 the panel,
-    /// 1 the temperature shortcut and status image, 3 the pages, 9 the labels and 10 the buttons.
+    /// Tree icon indices of the temperature shortcut and button nodes. The other nodes use literal
+    /// indices: 0 the panel, 1 the status image, 3 the pages and 9 the labels.
     /// </summary>
     public enum ResourceTreeViewImages
     {

@@ -56,7 +56,7 @@ namespace T28ConfigSoft
             :base()
         {
             this.Text = "Temp. Info Shortcut";
-            this.ImageIndex = this.SelectedImageIndex = 1;
+            this.ImageIndex = this.SelectedImageIndex = (int)ResourceTreeViewImages.TEMPSHORTCUT;
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace T28ConfigSoft
                     // Only the exact text "1" hides the set point. "0", "true" or any other text
                     // leaves it shown.
                     if (value.Attributes["nosetp"] != null)
-                        this.hidesetpoint = value.Attributes["nosetp"].Value == "1" ? true : false;
+                        this.hidesetpoint = value.Attributes["nosetp"].Value == "1";
                     else
                         this.hidesetpoint = false;
                     if(value.Attributes["img"]!=null)
@@ -631,7 +631,7 @@ namespace T28ConfigSoft
         public GuiButtonNode() : base()
         {
             this.Text = "Gui button";
-            this.ImageIndex = this.SelectedImageIndex = 10;
+            this.ImageIndex = this.SelectedImageIndex = (int)ResourceTreeViewImages.BUTTON;
         }
 
         public XmlNode Xmlinfo
@@ -739,7 +739,7 @@ namespace T28ConfigSoft
             set
             {
                 this.id = value;
-                if ((int)value >= 0)
+                if (value >= 0)
                 {
                     if (this.xmlinfo.Attributes["id"] == null)
                     {
@@ -1086,7 +1086,7 @@ namespace T28ConfigSoft
             : base()
         {
             this.Text = "keypad key";
-            this.ImageIndex = this.SelectedImageIndex = 10;
+            this.ImageIndex = this.SelectedImageIndex = (int)ResourceTreeViewImages.BUTTON;
         }
 
         public XmlNode Xmlinfo
