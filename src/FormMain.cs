@@ -32,11 +32,11 @@ namespace T28ConfigSoft
 			this.treeView.AfterSelect += new TreeViewEventHandler(this.treeView_AfterSelect);
 			this.userControlKeypadButton = new UserControlKeypadButton();
 			this.userControlKeypadButton.Visible = false;
-			base.Controls.Add(this.userControlKeypadButton);
-			base.Controls.Add(this.treeView);
-			base.ClientSize = new Size(830, 500);
+			this.Controls.Add(this.userControlKeypadButton);
+			this.Controls.Add(this.treeView);
+			this.ClientSize = new Size(830, 500);
 			this.Text = "T28ConfigSoft - " + path;
-			base.FormClosed += new FormClosedEventHandler(this.FormMain_FormClosed);
+			this.FormClosed += new FormClosedEventHandler(this.FormMain_FormClosed);
 		}
 
 		private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
