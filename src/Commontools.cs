@@ -40,8 +40,17 @@ namespace T28ConfigSoft
 			{
 				File.Copy(dialog.FileName, path, true);
 			}
-			// Copying the bitmap and disposing the original releases the file, and the image the
-			// box showed before is released, as the key editor does when it loads an image.
+			ShowImage(box, path);
+			return name;
+		}
+
+		/// <summary>
+		/// Shows the image file in the box. Copying the bitmap and disposing the original releases
+		/// the file handle that GDI+ keeps open for a Bitmap loaded from a path; the image the box
+		/// showed before is released too.
+		/// </summary>
+		public static void ShowImage(PictureBox box, string path)
+		{
 			Bitmap bitmap = new Bitmap(path);
 			Image old = box.Image;
 			box.Image = new Bitmap(bitmap);
@@ -50,7 +59,6 @@ namespace T28ConfigSoft
 				old.Dispose();
 			}
 			bitmap.Dispose();
-			return name;
 		}
 	}
 }

@@ -521,16 +521,7 @@ namespace T28ConfigSoft
 					path = Path.Combine(path, this.keypadbuttonnode.Imageup);
 					if (File.Exists(path))
 					{
-						// Copying the bitmap and disposing the original releases the file handle
-						// that GDI+ keeps open for a Bitmap loaded from a path.
-						Bitmap bitmap = new Bitmap(path);
-						Image old = this.pictureBoximgup.Image;
-						this.pictureBoximgup.Image = new Bitmap(bitmap);
-						if (old != null)
-						{
-							old.Dispose();
-						}
-						bitmap.Dispose();
+						Commontools.ShowImage(this.pictureBoximgup, path);
 					}
 				}
 				if (!string.IsNullOrEmpty(this.keypadbuttonnode.Imagedown))
@@ -539,14 +530,7 @@ namespace T28ConfigSoft
 					path = Path.Combine(path, this.keypadbuttonnode.Imagedown);
 					if (File.Exists(path))
 					{
-						Bitmap bitmap = new Bitmap(path);
-						Image old = this.pictureBoximgdown.Image;
-						this.pictureBoximgdown.Image = new Bitmap(bitmap);
-						if (old != null)
-						{
-							old.Dispose();
-						}
-						bitmap.Dispose();
+						Commontools.ShowImage(this.pictureBoximgdown, path);
 					}
 				}
 			}
