@@ -347,8 +347,6 @@ namespace T28ConfigSoft
             set
             {
                 shorttxtypos = value;
-                // This setter and the ones after it create the attribute on first write, so they
-                // work on elements that lacked it.
                 if (xmlinfo.Attributes["tys"] == null)
                     xmlinfo.Attributes.Append(xmlinfo.OwnerDocument.CreateAttribute("tys"));
                 Xmlinfo.Attributes["tys"].Value = value.ToString();
